@@ -388,6 +388,7 @@ namespace CHTest
             int channels;
             channels = 0;
             OpenVideo(channels);
+            OpenAudio(channels);
             UpdateForm();
         }
         private void SHOW_V2_Click(object sender, System.EventArgs e)
@@ -395,6 +396,7 @@ namespace CHTest
             int channels;
             channels = 1;
             OpenVideo(channels);
+            OpenAudio(channels);
             UpdateForm();
 
         }
@@ -404,6 +406,7 @@ namespace CHTest
             int channels;
             channels = 2;
             OpenVideo(channels);
+            OpenAudio(channels);
             UpdateForm();
         }
 
@@ -412,6 +415,7 @@ namespace CHTest
             int channels;
             channels = 3;
             OpenVideo(channels);
+            OpenAudio(channels);
             UpdateForm();
         }
         public void InitVideoSys()

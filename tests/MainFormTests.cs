@@ -153,6 +153,19 @@ namespace CHTest.Tests
         }
 
         [Fact]
+        public void DisplayOpensTheChannelsAudioWhereTheCardHasIt()
+        {
+            Click("OpenDevice_Click");
+            Click("SHOW_V1_Click");
+            Click("SHOW_V3_Click");
+
+            Assert.NotEqual(-1, m_Form.m_hAudioDSP[0]);
+            Assert.Equal(-1, m_Form.m_hAudioDSP[2]);
+            Click("CloseDvrs_Click");
+            Assert.Equal(-1, m_Form.m_hAudioDSP[0]);
+        }
+
+        [Fact]
         public void CloseHwsStopsEveryStream()
         {
             Click("OpenDevice_Click");
