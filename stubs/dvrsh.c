@@ -245,10 +245,14 @@ int DeInitHwDSPs(void)
 {
     int i;
 
+    /* The callbacks registered with the card go with it: the next opening registers its own. */
     for (i = 0; i < VIDEO_INPUTS; i++)
     {
         StopVideoCapture(i);
         StopAudioCapture(i);
+        s_Channels[i].rawCallback = NULL;
+        s_Channels[i].statusCallback = NULL;
+        s_Channels[i].audioCallback = NULL;
     }
     s_Open = 0;
     return 0;
