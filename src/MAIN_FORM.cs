@@ -560,8 +560,10 @@ namespace CHTest
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // SelectedIndex is -1 when nothing is chosen in the list, and that value is then used
-            // as the resolution index.
+            // SelectedIndex is -1 when nothing is chosen in the list. It is no resolution index, so
+            // the channel is left as it is.
+            if (this.Video_SIZE.SelectedIndex < 0)
+                return;
             m_VideoChannel[m_curr_ch].m_VideoResIndex = this.Video_SIZE.SelectedIndex;
             // OpenVideo also closes the stream, so this explicit close simply runs first.
             this.CloseVideo(m_curr_ch);
@@ -598,9 +600,10 @@ namespace CHTest
                      + "(" + m_VideoChannel[m_curr_ch].m_VideoRes[i].fps.ToString() + ")";
                 Video_SIZE.Items.Add(fmt);
             }
-            // The stored index must be smaller than the item count just added, or the combo box
-            // rejects it.
-            Video_SIZE.SelectedIndex = m_VideoChannel[m_curr_ch].m_VideoResIndex;
+            // The stored index is selected only when it is smaller than the item count just added,
+            // so a channel with no resolutions leaves the list empty.
+            if (m_VideoChannel[m_curr_ch].m_VideoResIndex < Video_SIZE.Items.Count)
+                Video_SIZE.SelectedIndex = m_VideoChannel[m_curr_ch].m_VideoResIndex;
         }
 
         private void Form1_Load(object sender, EventArgs e)

@@ -95,6 +95,11 @@ namespace CHTest.Tests
             Assert.Equal(new object[] { "1920X1080(30)", "1280X720(60)", "720X576(25)" }, sizes.Items.Cast<object>().ToArray());
             Assert.Equal("1920X1080(30)", sizes.SelectedItem);
             AssertOnlyOpenHwsEnabled(true);
+
+            // A channel that reports no resolutions shows an empty list.
+            m_Form.m_VideoChannel[1].m_Max_ResSize = 0;
+            Click("V_CH2_Click");
+            Assert.Empty(sizes.Items);
         }
 
         [Fact]
@@ -120,6 +125,10 @@ namespace CHTest.Tests
             sizes.SelectedItem = "1280X720(60)";
             Click("button1_Click");
 
+            AssertBmpSize(Snapshot("CAP_V3_Click"), 1280, 720);
+            // Set with nothing chosen leaves the channel's stream and resolution as they are.
+            sizes.SelectedIndex = -1;
+            Click("button1_Click");
             AssertBmpSize(Snapshot("CAP_V3_Click"), 1280, 720);
             Click("V_CH1_Click");
             Assert.Equal("1920X1080(30)", sizes.SelectedItem);
