@@ -280,8 +280,8 @@ namespace CHTest
         public  void CallbackFun(int  channelNumber, System.IntPtr DataBuf, int FrameType, int width, Int32 height, System.IntPtr context )
         {
             // Runs once per delivered frame, and only counts. channelNumber indexes directly into
-            // the 64-entry counter array.
-            video_curr_fps[channelNumber]++;
+            // the 64-entry counter array. It runs on the driver's threads, so the count is atomic.
+            Interlocked.Increment(ref video_curr_fps[channelNumber]);
           }
 
         private void SetVideoImg(Object img)
@@ -620,17 +620,13 @@ namespace CHTest
         private void sys_timer_Tick(object sender, EventArgs e)
         {
 
-            // Each counter is read and then zeroed, so 30 callbacks in the last second shows
+            // Each counter is read and zeroed in one step, so 30 callbacks in the last second shows
             // "CH1:30FPS". Only the first four channels are displayed.
-            ch1_fps.Text = "CH1:" + video_curr_fps[0].ToString() + "FPS";
-            video_curr_fps[0] = 0;
-            ch2_fps.Text = "CH2:" + video_curr_fps[1].ToString() + "FPS";
-            video_curr_fps[1] = 0;
+            ch1_fps.Text = "CH1:" + Interlocked.Exchange(ref video_curr_fps[0], 0).ToString() + "FPS";
+            ch2_fps.Text = "CH2:" + Interlocked.Exchange(ref video_curr_fps[1], 0).ToString() + "FPS";
 
-            ch3_fps.Text = "CH3:" + video_curr_fps[2].ToString() + "FPS";
-            video_curr_fps[2] = 0;
-            ch4_fps.Text = "CH4:" + video_curr_fps[3].ToString() + "FPS";
-            video_curr_fps[3] = 0;
+            ch3_fps.Text = "CH3:" + Interlocked.Exchange(ref video_curr_fps[2], 0).ToString() + "FPS";
+            ch4_fps.Text = "CH4:" + Interlocked.Exchange(ref video_curr_fps[3], 0).ToString() + "FPS";
         }
 
         private void UTC_UP_Click(object sender, EventArgs e)
