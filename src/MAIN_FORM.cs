@@ -468,6 +468,8 @@ namespace CHTest
             // to it.
             DvrshMethod.DeInitHwDSPs();
             m_InitDone = 0;  
+            // No channel is open now, so OpenVideo does nothing until the device is opened again.
+            m_Max_Video_Channels = 0;
         }
 
         private void CloseDvrs_Click(object sender, System.EventArgs e)
