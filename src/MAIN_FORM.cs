@@ -220,7 +220,7 @@ namespace CHTest
         public void GetVideoDeviceInfo()
         {
             byte[] str;
-            UInt32 i,j;
+            int i,j;
   
             DvrshMethod.GetCurrSystemDevice();                      //如果系统有一个以上的HD板卡，则需要先设置设备号
 
@@ -234,22 +234,22 @@ namespace CHTest
             {
                 // The returned count is used as the number of valid resolution entries. Zero or
                 // negative leaves the table untouched.
-                this.m_VideoChannel[i].m_Max_ResSize = DvrshMethod.GetVideoMaxResIndex((int)i);
+                this.m_VideoChannel[i].m_Max_ResSize = DvrshMethod.GetVideoMaxResIndex(i);
 
                 str = new byte[256];
                 // Passing ref str[0] hands the native side the start of the 256-byte buffer. The
                 // name is decoded with the ANSI code page, and the unused trailing zero bytes are
                 // trimmed off.
-                DvrshMethod.GetVideoNameByIndex((int)i, ref str[0]);
+                DvrshMethod.GetVideoNameByIndex(i, ref str[0]);
                 this.m_VideoChannel[i].m_VideoName = System.Text.Encoding.Default.GetString(str);
                 this.m_VideoChannel[i].m_VideoName = this.m_VideoChannel[i].m_VideoName.TrimEnd('\0');
 
                 if (m_VideoChannel[i].m_Max_ResSize > 0)
                     for (j = 0; j < m_VideoChannel[i].m_Max_ResSize; j++)
                     {
-                        this.m_VideoChannel[i].m_VideoRes[j].width = DvrshMethod.GetVideoMaxResWidthByIndex((int)i, (int)j);
-                        this.m_VideoChannel[i].m_VideoRes[j].height = DvrshMethod.GetVideoMaxResHeightByIndex((int)i, (int)j);
-                        this.m_VideoChannel[i].m_VideoRes[j].fps =  DvrshMethod.GetVideoMaxResFpsByIndex((int)i, (int)j) ;
+                        this.m_VideoChannel[i].m_VideoRes[j].width = DvrshMethod.GetVideoMaxResWidthByIndex(i, j);
+                        this.m_VideoChannel[i].m_VideoRes[j].height = DvrshMethod.GetVideoMaxResHeightByIndex(i, j);
+                        this.m_VideoChannel[i].m_VideoRes[j].fps =  DvrshMethod.GetVideoMaxResFpsByIndex(i, j) ;
                     }
             } 
 
@@ -257,7 +257,7 @@ namespace CHTest
             for (i = 0; i < m_Max_Audio_Channels; i++)
             { 
                 str = new byte[256];
-                DvrshMethod.GetAudioNameByIndex((int)i, ref str[0]);
+                DvrshMethod.GetAudioNameByIndex(i, ref str[0]);
                 // Audio names are stored in the video channel entry of the same index, so audio
                 // channel i pairs with video channel i by default.
                 this.m_VideoChannel[i].m_AudioName = System.Text.Encoding.Default.GetString(str);
