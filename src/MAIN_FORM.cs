@@ -385,37 +385,29 @@ namespace CHTest
 
         private void SHOW_V1_Click(object sender, System.EventArgs e)
         {
-            int channels;
-            channels = 0;
-            OpenVideo(channels);
-            OpenAudio(channels);
+            OpenVideo(0);
+            OpenAudio(0);
             UpdateForm();
         }
         private void SHOW_V2_Click(object sender, System.EventArgs e)
         {
-            int channels;
-            channels = 1;
-            OpenVideo(channels);
-            OpenAudio(channels);
+            OpenVideo(1);
+            OpenAudio(1);
             UpdateForm();
 
         }
 
         private void SHOW_V3_Click(object sender, System.EventArgs e)
         {
-            int channels;
-            channels = 2;
-            OpenVideo(channels);
-            OpenAudio(channels);
+            OpenVideo(2);
+            OpenAudio(2);
             UpdateForm();
         }
 
         private void SHOW_V4_Click(object sender, System.EventArgs e)
         {
-            int channels;
-            channels = 3;
-            OpenVideo(channels);
-            OpenAudio(channels);
+            OpenVideo(3);
+            OpenAudio(3);
             UpdateForm();
         }
         public void InitVideoSys()
