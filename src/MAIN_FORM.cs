@@ -87,8 +87,8 @@ namespace CHTest
 
 
         public IntPtr[] m_WndHandle;
-        public RECT[] m_VideorRect;
-        public int[] m_VideoUpateBusy;
+        public RECT[] m_VideoRect;
+        public int[] m_VideoUpdateBusy;
 
 
         public VideoChannel[] m_VideoChannel;
@@ -118,7 +118,7 @@ namespace CHTest
 
             m_VideoChannel = new VideoChannel[MAX_VIDEO_CHANNEL];
             m_WndHandle = new IntPtr[MAX_VIDEO_CHANNEL];
-            m_VideorRect = new RECT[MAX_VIDEO_CHANNEL];
+            m_VideoRect = new RECT[MAX_VIDEO_CHANNEL];
 
             m_Max_Video_Channels = 0;
             m_Max_Audio_Channels = 0;
@@ -190,25 +190,25 @@ namespace CHTest
 
                 // The rectangles are in form client coordinates taken from the label bounds,
                 // captured once here. Moving a label afterwards does not update them.
-                this.m_VideorRect[0].left   = V_CH1.Left;
-                this.m_VideorRect[0].right  = V_CH1.Right; 
-                this.m_VideorRect[0].top    = V_CH1.Top; 
-                this.m_VideorRect[0].bottom = V_CH1.Bottom; 
+                this.m_VideoRect[0].left   = V_CH1.Left;
+                this.m_VideoRect[0].right  = V_CH1.Right; 
+                this.m_VideoRect[0].top    = V_CH1.Top; 
+                this.m_VideoRect[0].bottom = V_CH1.Bottom; 
  
-                this.m_VideorRect[1].left = V_CH2.Left;
-                this.m_VideorRect[1].right = V_CH2.Right;
-                this.m_VideorRect[1].top = V_CH2.Top;
-                this.m_VideorRect[1].bottom = V_CH2.Bottom;
+                this.m_VideoRect[1].left = V_CH2.Left;
+                this.m_VideoRect[1].right = V_CH2.Right;
+                this.m_VideoRect[1].top = V_CH2.Top;
+                this.m_VideoRect[1].bottom = V_CH2.Bottom;
 
-                this.m_VideorRect[2].left = V_CH3.Left;
-                this.m_VideorRect[2].right = V_CH3.Right;
-                this.m_VideorRect[2].top = V_CH3.Top;
-                this.m_VideorRect[2].bottom = V_CH3.Bottom;
+                this.m_VideoRect[2].left = V_CH3.Left;
+                this.m_VideoRect[2].right = V_CH3.Right;
+                this.m_VideoRect[2].top = V_CH3.Top;
+                this.m_VideoRect[2].bottom = V_CH3.Bottom;
 
-                this.m_VideorRect[3].left = V_CH4.Left;
-                this.m_VideorRect[3].right = V_CH4.Right;
-                this.m_VideorRect[3].top = V_CH4.Top;
-                this.m_VideorRect[3].bottom = V_CH4.Bottom;
+                this.m_VideoRect[3].left = V_CH4.Left;
+                this.m_VideoRect[3].right = V_CH4.Right;
+                this.m_VideoRect[3].top = V_CH4.Top;
+                this.m_VideoRect[3].bottom = V_CH4.Bottom;
                  
             }
             catch (System.Exception) { }
@@ -378,7 +378,7 @@ namespace CHTest
                 /*信号状态通知回调*/
                 DvrshMethod.RegisterVideoStatusCallback(Channels, this.m_VideoStatusCallback, this.Handle);  
                 /*视频渲染*/
-                DvrshMethod.StartVideoPreview(this.m_hVideoDSP[Channels], this.m_WndHandle[Channels], ref m_VideorRect[Channels]);
+                DvrshMethod.StartVideoPreview(this.m_hVideoDSP[Channels], this.m_WndHandle[Channels], ref m_VideoRect[Channels]);
             }
 
         }
@@ -643,7 +643,7 @@ namespace CHTest
 
         }
 
-        private void UTC_DWON_Click(object sender, EventArgs e)
+        private void UTC_DOWN_Click(object sender, EventArgs e)
         {
 
         }
@@ -750,7 +750,7 @@ namespace CHTest
             this.status_ch2 = new System.Windows.Forms.Label();
             this.UTC_UP = new System.Windows.Forms.Button();
             this.UTC_LEFT = new System.Windows.Forms.Button();
-            this.UTC_DWON = new System.Windows.Forms.Button();
+            this.UTC_DOWN = new System.Windows.Forms.Button();
             this.UTC_RIGHT = new System.Windows.Forms.Button();
             this.UTC_SET = new System.Windows.Forms.Button();
             this.label10 = new System.Windows.Forms.Label();
@@ -1168,16 +1168,16 @@ namespace CHTest
             this.UTC_LEFT.UseVisualStyleBackColor = true;
             this.UTC_LEFT.Click += new System.EventHandler(this.UTC_LEFT_Click);
             // 
-            // UTC_DWON
+            // UTC_DOWN
             // 
-            this.UTC_DWON.Location = new System.Drawing.Point(1252, 899);
-            this.UTC_DWON.Margin = new System.Windows.Forms.Padding(6);
-            this.UTC_DWON.Name = "UTC_DWON";
-            this.UTC_DWON.Size = new System.Drawing.Size(126, 46);
-            this.UTC_DWON.TabIndex = 0;
-            this.UTC_DWON.Text = "DOWN";
-            this.UTC_DWON.UseVisualStyleBackColor = true;
-            this.UTC_DWON.Click += new System.EventHandler(this.UTC_DWON_Click);
+            this.UTC_DOWN.Location = new System.Drawing.Point(1252, 899);
+            this.UTC_DOWN.Margin = new System.Windows.Forms.Padding(6);
+            this.UTC_DOWN.Name = "UTC_DOWN";
+            this.UTC_DOWN.Size = new System.Drawing.Size(126, 46);
+            this.UTC_DOWN.TabIndex = 0;
+            this.UTC_DOWN.Text = "DOWN";
+            this.UTC_DOWN.UseVisualStyleBackColor = true;
+            this.UTC_DOWN.Click += new System.EventHandler(this.UTC_DOWN_Click);
             // 
             // UTC_RIGHT
             // 
@@ -1370,7 +1370,7 @@ namespace CHTest
             this.Controls.Add(this.CloseDvrs);
             this.Controls.Add(this.UTC_SET);
             this.Controls.Add(this.UTC_RIGHT);
-            this.Controls.Add(this.UTC_DWON);
+            this.Controls.Add(this.UTC_DOWN);
             this.Controls.Add(this.UTC_LEFT);
             this.Controls.Add(this.UTC_UP);
             this.Controls.Add(this.VSTOP_V2);
@@ -1434,7 +1434,7 @@ namespace CHTest
         private System.Windows.Forms.Timer sys_timer;
         private System.Windows.Forms.Button UTC_UP;
         private System.Windows.Forms.Button UTC_LEFT;
-        private System.Windows.Forms.Button UTC_DWON;
+        private System.Windows.Forms.Button UTC_DOWN;
         private System.Windows.Forms.Button UTC_RIGHT;
         private System.Windows.Forms.Button UTC_SET;
         private System.Windows.Forms.Button button2;
