@@ -526,7 +526,7 @@ namespace CHTest
             DvrshMethod.SaveCaptureImage(3, tStr);
         }
 
-        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        private void MAIN_FORM_FormClosed(object sender, FormClosedEventArgs e)
         {
             ExitVideoSys();
         }
@@ -583,7 +583,7 @@ namespace CHTest
             Video_SIZE.Items.Clear();
             Video_SIZE.Text = "";
             // Before the device is opened the channel count is 0. The list is left empty here,
-            // which also covers the call from Form1_Load.
+            // which also covers the call from MAIN_FORM_Load.
             if (m_curr_ch >= m_Max_Video_Channels)
                 return;
 
@@ -600,7 +600,7 @@ namespace CHTest
                 Video_SIZE.SelectedIndex = m_VideoChannel[m_curr_ch].m_VideoResIndex;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MAIN_FORM_Load(object sender, EventArgs e)
         {
             // Initial colour values shown in the text boxes. The trailing spaces in two of them
             // are accepted by Convert.ToInt32, which allows surrounding whitespace.
@@ -690,7 +690,7 @@ namespace CHTest
         protected override void Dispose(bool disposing)
         {
             // Only designer components are released here. Hardware shutdown happens in
-            // Form1_FormClosed through ExitVideoSys.
+            // MAIN_FORM_FormClosed through ExitVideoSys.
             if (disposing)
             {
                 if (components != null)
@@ -1389,8 +1389,8 @@ namespace CHTest
             this.Margin = new System.Windows.Forms.Padding(6);
             this.Name = "MAIN_FORM";
             this.Text = "DVRS C# SDK Demo";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MAIN_FORM_FormClosed);
+            this.Load += new System.EventHandler(this.MAIN_FORM_Load);
             ((System.ComponentModel.ISupportInitialize)(this.bit_ch1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bit_ch2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.bit_ch3)).EndInit();
