@@ -552,7 +552,7 @@ namespace CHTest
             this.VSTOP_V2.Enabled = false; 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void VIDEO_SIZE_SET_Click(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when nothing is chosen in the list. It is no resolution index, so
             // the channel is left as it is.
@@ -566,7 +566,7 @@ namespace CHTest
             UpdateForm();
         }
 
-        private void SIZE_SET_Click(object sender, EventArgs e)
+        private void CH_NAME_SET_Click(object sender, EventArgs e)
         {
             String chNameStr;
 
@@ -718,8 +718,8 @@ namespace CHTest
             this.Video_SIZE = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
             this.CH_NAME = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
-            this.SIZE_SET = new System.Windows.Forms.Button();
+            this.VIDEO_SIZE_SET = new System.Windows.Forms.Button();
+            this.CH_NAME_SET = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.BR = new System.Windows.Forms.TextBox();
@@ -754,7 +754,7 @@ namespace CHTest
             this.UTC_RIGHT = new System.Windows.Forms.Button();
             this.UTC_SET = new System.Windows.Forms.Button();
             this.label10 = new System.Windows.Forms.Label();
-            this.button2 = new System.Windows.Forms.Button();
+            this.CH_SET_COLOR = new System.Windows.Forms.Button();
             this.bit_ch3 = new System.Windows.Forms.PictureBox();
             this.bit_ch4 = new System.Windows.Forms.PictureBox();
             this.V_CH3 = new System.Windows.Forms.Label();
@@ -842,28 +842,28 @@ namespace CHTest
             this.CH_NAME.Size = new System.Drawing.Size(194, 35);
             this.CH_NAME.TabIndex = 5;
             // 
-            // button1
+            // VIDEO_SIZE_SET
             // 
-            this.button1.Location = new System.Drawing.Point(1282, 54);
-            this.button1.Margin = new System.Windows.Forms.Padding(6);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(90, 46);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Set";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.VIDEO_SIZE_SET.Location = new System.Drawing.Point(1282, 54);
+            this.VIDEO_SIZE_SET.Margin = new System.Windows.Forms.Padding(6);
+            this.VIDEO_SIZE_SET.Name = "VIDEO_SIZE_SET";
+            this.VIDEO_SIZE_SET.Size = new System.Drawing.Size(90, 46);
+            this.VIDEO_SIZE_SET.TabIndex = 0;
+            this.VIDEO_SIZE_SET.Text = "Set";
+            this.VIDEO_SIZE_SET.UseVisualStyleBackColor = true;
+            this.VIDEO_SIZE_SET.Click += new System.EventHandler(this.VIDEO_SIZE_SET_Click);
             // 
-            // SIZE_SET
+            // CH_NAME_SET
             // 
-            this.SIZE_SET.Enabled = false;
-            this.SIZE_SET.Location = new System.Drawing.Point(1282, 147);
-            this.SIZE_SET.Margin = new System.Windows.Forms.Padding(6);
-            this.SIZE_SET.Name = "SIZE_SET";
-            this.SIZE_SET.Size = new System.Drawing.Size(90, 46);
-            this.SIZE_SET.TabIndex = 0;
-            this.SIZE_SET.Text = "设置";
-            this.SIZE_SET.UseVisualStyleBackColor = true;
-            this.SIZE_SET.Click += new System.EventHandler(this.SIZE_SET_Click);
+            this.CH_NAME_SET.Enabled = false;
+            this.CH_NAME_SET.Location = new System.Drawing.Point(1282, 147);
+            this.CH_NAME_SET.Margin = new System.Windows.Forms.Padding(6);
+            this.CH_NAME_SET.Name = "CH_NAME_SET";
+            this.CH_NAME_SET.Size = new System.Drawing.Size(90, 46);
+            this.CH_NAME_SET.TabIndex = 0;
+            this.CH_NAME_SET.Text = "设置";
+            this.CH_NAME_SET.UseVisualStyleBackColor = true;
+            this.CH_NAME_SET.Click += new System.EventHandler(this.CH_NAME_SET_Click);
             // 
             // label3
             // 
@@ -1211,16 +1211,16 @@ namespace CHTest
             this.label10.TabIndex = 7;
             this.label10.Text = "CH2";
             // 
-            // button2
+            // CH_SET_COLOR
             // 
-            this.button2.Location = new System.Drawing.Point(1090, 461);
-            this.button2.Margin = new System.Windows.Forms.Padding(6);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(144, 46);
-            this.button2.TabIndex = 0;
-            this.button2.Text = "Color Set";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.CH_SET_COLOR_Click);
+            this.CH_SET_COLOR.Location = new System.Drawing.Point(1090, 461);
+            this.CH_SET_COLOR.Margin = new System.Windows.Forms.Padding(6);
+            this.CH_SET_COLOR.Name = "CH_SET_COLOR";
+            this.CH_SET_COLOR.Size = new System.Drawing.Size(144, 46);
+            this.CH_SET_COLOR.TabIndex = 0;
+            this.CH_SET_COLOR.Text = "Color Set";
+            this.CH_SET_COLOR.UseVisualStyleBackColor = true;
+            this.CH_SET_COLOR.Click += new System.EventHandler(this.CH_SET_COLOR_Click);
             // 
             // bit_ch3
             // 
@@ -1363,10 +1363,10 @@ namespace CHTest
             this.Controls.Add(this.V_CH2);
             this.Controls.Add(this.V_CH3);
             this.Controls.Add(this.V_CH1);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.CH_SET_COLOR);
             this.Controls.Add(this.CH_SET);
-            this.Controls.Add(this.SIZE_SET);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.CH_NAME_SET);
+            this.Controls.Add(this.VIDEO_SIZE_SET);
             this.Controls.Add(this.CloseDvrs);
             this.Controls.Add(this.UTC_SET);
             this.Controls.Add(this.UTC_RIGHT);
@@ -1410,8 +1410,8 @@ namespace CHTest
         private System.Windows.Forms.ComboBox Video_SIZE;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox CH_NAME;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button SIZE_SET;
+        private System.Windows.Forms.Button VIDEO_SIZE_SET;
+        private System.Windows.Forms.Button CH_NAME_SET;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox BR;
@@ -1437,7 +1437,7 @@ namespace CHTest
         private System.Windows.Forms.Button UTC_DOWN;
         private System.Windows.Forms.Button UTC_RIGHT;
         private System.Windows.Forms.Button UTC_SET;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button CH_SET_COLOR;
         private System.Windows.Forms.Label V_CH3;
         private System.Windows.Forms.Label V_CH4;
         private System.Windows.Forms.Button SHOW_V3;

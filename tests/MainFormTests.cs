@@ -123,12 +123,12 @@ namespace CHTest.Tests
             Click("V_CH3_Click");
             ComboBox sizes = Get<ComboBox>("Video_SIZE");
             sizes.SelectedItem = "1280X720(60)";
-            Click("button1_Click");
+            Click("VIDEO_SIZE_SET_Click");
 
             AssertBmpSize(Snapshot("CAP_V3_Click"), 1280, 720);
             // Set with nothing chosen leaves the channel's stream and resolution as they are.
             sizes.SelectedIndex = -1;
-            Click("button1_Click");
+            Click("VIDEO_SIZE_SET_Click");
             AssertBmpSize(Snapshot("CAP_V3_Click"), 1280, 720);
             Click("V_CH1_Click");
             Assert.Equal("1920X1080(30)", sizes.SelectedItem);
